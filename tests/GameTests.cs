@@ -36,10 +36,12 @@ public class GameTests
     }
 
     [Fact]
-    public void Buttons_DriveAnimator()
+    public void Buttons_AndDeath_DriveAnimator()
     {
         Scene.Load();
-        Assert.Contains("[StartGame, True] [IsDead, False]", Scene.Command("PlayGame"));
+        Tagged("Enemy")[0].transform.position = new(0, -1, 0);
+        Assert.Contains("[IsDead, True]", Scene.Command("mouse 0 0 50"));
+        Assert.Contains("[IsDead, False] [StartGame, True]", Scene.Command("PlayGame"));
         Assert.Contains("[OpenAbout, True]", Scene.Command("ToggleAbout"));
         Assert.Contains("[ReturnTrigger, True]", Scene.Command("ReturnMenu"));
         Assert.Contains("isMuted=True", Scene.Command("ToggleMute"));

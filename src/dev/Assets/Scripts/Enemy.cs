@@ -49,6 +49,9 @@ public class Enemy : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D coll)
     {
+        if (coll.tag == "Player") {
+            GameObject.FindGameObjectWithTag("GameController").GetComponent<GameController>().Death();
+        }
         if (coll.tag == "Enemy") {
             GameObject.FindGameObjectWithTag("GameController").GetComponent<GameController>().AddScore(deathValue);
             GameObject explosion = Instantiate(explosionPrefab, transform.position, Quaternion.identity);
